@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DisableForIOS : MonoBehaviour
+{
+	// Use this for initialization
+	void Awake ()
+	{
+		
+	}
+	
+}
