@@ -1,6 +1,5 @@
 using UnityEngine;
 using Soomla.Store;
-using Soomla;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 

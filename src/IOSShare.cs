@@ -18,6 +18,12 @@ public class IOSShare : MonoBehaviour {
 	byte[] imgBytes;
 	uint imgLength;
 
+	// For the share button, which can't start a coroutine itself.
+	public void ShareScreenshotButton ()
+	{
+		StartCoroutine (ShareScreenshot ());
+	}
+
 	public IEnumerator ShareScreenshot ()
 	{
 		

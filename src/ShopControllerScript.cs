@@ -1,10 +1,7 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using CodeStage.AntiCheat.ObscuredTypes;
-using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using UnityEngine.Events;
 
 /// <summary>
 /// Shop screen controller. Update redraws the page for the current skin every frame, so anything
