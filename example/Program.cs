@@ -14,13 +14,21 @@ public static class Program
 
 	public static void Main (string[] args)
 	{
-		MenuScene.Load (args.Length > 0 ? args [0] : ".");
-		PlayerLoop.Frame (frameTime);
+		Start (args.Length > 0 ? args [0] : ".");
 
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			Run (line);
 		}
+	}
+
+	/// <summary>
+	/// Loads the menu scene with dataPath as Application.persistentDataPath, and runs one frame.
+	/// </summary>
+	public static void Start (string dataPath)
+	{
+		MenuScene.Load (dataPath);
+		PlayerLoop.Frame (frameTime);
 	}
 
 	/// <summary>
