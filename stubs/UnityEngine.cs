@@ -464,12 +464,9 @@ namespace UnityEngine
 			rgb = new byte[width * height * 3];
 		}
 
-		/// <summary>Copies screen pixels into the texture; the screen is blank, since nothing renders.</summary>
+		/// <summary>Copies screen pixels into the texture: nothing renders, so they stay black.</summary>
 		public void ReadPixels (Rect source, int destX, int destY)
 		{
-			for (int y = 0; y < source.height && destY + y < height; y++) {
-				Array.Clear (rgb, ((destY + y) * width + destX) * 3, (int)Math.Min (source.width, width - destX) * 3);
-			}
 		}
 
 		public void Apply ()
