@@ -88,11 +88,14 @@ public static class Program
 			if (text != null && text.text != "") {
 				line += " \"" + text.text.Replace ("\n", " ") + "\"";
 			}
-			Sprite sprite = shown.GetComponent<Image> () ? shown.GetComponent<Image> ().sprite : shown.GetComponent<SpriteRenderer> () ? shown.GetComponent<SpriteRenderer> ().sprite : null;
+			Image image = shown.GetComponent<Image> ();
+			SpriteRenderer renderer = shown.GetComponent<SpriteRenderer> ();
+			Sprite sprite = image ? image.sprite : renderer ? renderer.sprite : null;
 			if (sprite != null) {
 				line += " [" + sprite.name + "]";
 			}
-			if (shown.GetComponent<Button> () && !shown.GetComponent<Button> ().interactable) {
+			Button button = shown.GetComponent<Button> ();
+			if (button && !button.interactable) {
 				line += " (locked)";
 			}
 			Console.WriteLine (line);
