@@ -57,12 +57,12 @@ public static class MenuScene
 		gift.textVideo = AddText ("TextVideo", popUp, "WATCH A VIDEO TO OPEN").gameObject;
 		gift.textOpenGift = AddText ("TextOpenGift", popUp, "TAP TO OPEN").gameObject;
 		gift.textReward = AddText ("TextReward", popUp, "").gameObject;
-		gift.textRewardNewBadge = AddText ("TextRewardNewBadge", popUp, "NEW").gameObject;
-		AddButton ("VideoButton", popUp, gift.ShowVideoAdButton);
+		gift.textRewardNewBadge = AddText ("TextRewardNewBadge", gift.textReward, "NEW").gameObject;
+		AddButton ("VideoButton", gift.textVideo, gift.ShowVideoAdButton);
 		gift.gift = AddButton ("Gift", popUp, gift.ShowReward);
 		gift.gift.AddComponent<Animator> ();
 		gift.giftSprites = new [] { Blank ("gift"), Blank ("gift open") };
-		gift.giftSprite = Add ("GiftImage", popUp).AddComponent<Image> ();
+		gift.giftSprite = gift.gift.AddComponent<Image> ();
 		gift.reward = Add ("Reward", popUp);
 		gift.rewardSprite = Add ("RewardImage", gift.reward).AddComponent<Image> ();
 		gift.giftConfetti = Add ("Confetti", popUp);

@@ -25,6 +25,9 @@ public class GiftTests : MenuTest
 		Run ("click GiftFlag");
 		Assert.True (Shown ("TextNext"));
 		Assert.False (Shown ("TextVideo"));
+		Assert.False (Shown ("VideoButton"));
+		Assert.False (Shown ("Gift"));
+		Assert.False (Shown ("TextRewardNewBadge"));
 
 		Start ("nextGiftTDs=20", "total=20");
 		Run ("click GiftFlag");
@@ -57,7 +60,7 @@ public class GiftTests : MenuTest
 	public void FirstGiftGivesLeftShark ()
 	{
 		Start ("total=3");
-		Run ("click GiftFlag", "click VideoButton", "wait 1", "click Gift");
+		Run ("click GiftFlag", "click VideoButton", "wait 1", "click Gift", "click Gift");
 		Assert.Equal ("LEFT SHARK", TextOf ("TextReward"));
 		Assert.True (Owned ("38"));
 		Assert.Equal (38, Pref ("currentSkin"));
