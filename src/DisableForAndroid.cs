@@ -7,8 +7,10 @@ public class DisableForAndroid : MonoBehaviour
 	void Awake ()
 	{
 
-		// Deactivates its object as soon as it loads; nothing is checked first.
+		// Deactivates its object as soon as it loads, in Android builds only.
+#if UNITY_ANDROID
 		gameObject.SetActive (false);
+#endif
 	}
 
 }

@@ -78,7 +78,7 @@ public class MenuButtonTests : MenuTest
 	public void PlatformObjectsAfterLoad ()
 	{
 		Start ();
-		Assert.False (Shown ("DisableForAndroid"));
+		Assert.True (Shown ("DisableForAndroid"));
 		Assert.True (Shown ("DisableForIOS"));
 	}
 
