@@ -41,7 +41,7 @@ public class IOSShare : MonoBehaviour {
 		File.WriteAllBytes(destination, dataToSave);
 
 		// The saved PNG is read back from disk, and those bytes are what gets shared.
-		var www = new WWW(destination);
+		var www = new WWW("file://" + destination);
 
 		yield return www;
 		

@@ -482,7 +482,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Reads the file that its url or path names, at once.</summary>
+	/// <summary>Reads the file that its file:// url names, at once; a bare path is no url and fails, as on the device.</summary>
 	public class WWW
 	{
 		public byte[] bytes;
@@ -491,7 +491,7 @@ namespace UnityEngine
 		public WWW (string url)
 		{
 			try {
-				bytes = File.ReadAllBytes (url.StartsWith ("file://") ? url.Substring (7) : url);
+				bytes = url.StartsWith ("file://") ? File.ReadAllBytes (url.Substring (7)) : throw new UriFormatException ("unsupported URL " + url);
 			} catch (Exception e) {
 				error = e.Message;
 			}

@@ -43,8 +43,9 @@ public class MenuButtonTests : MenuTest
 	{
 		Start ();
 		Run ("set Level 4.7", "click Share", "wait 0.2");
-		Assert.Single (Directory.GetFiles (DataPath, "*.png"));
+		string png = Assert.Single (Directory.GetFiles (DataPath, "*.png"));
 		Assert.Contains ("Just scored 4 in", Output);
+		Assert.Contains ("with a " + new FileInfo (png).Length + " byte image", Output);
 	}
 
 	[Fact]
