@@ -35,13 +35,14 @@ public class IOSShare : MonoBehaviour {
 		screenTexture.Apply();
 
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 		// The file name is local time to the second, so two shots in the same second overwrite
 		// each other.
 		string destination = Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
 		File.WriteAllBytes(destination, dataToSave);
 
 		// The saved PNG is read back from disk, and those bytes are what gets shared.
-		var www = new WWW("file://" + destination);
+		using var www = new WWW("file://" + destination);
 
 		yield return www;
 		
@@ -74,7 +75,7 @@ public class IOSShare : MonoBehaviour {
 	{
 		
 
-		var www = new WWW(imagePath);
+		using var www = new WWW(imagePath);
 		
 		yield return www;
 		
@@ -113,6 +114,7 @@ public class IOSShare : MonoBehaviour {
 		screenshot.Apply();
 		
 		imgBytes = screenshot.EncodeToPNG();
+		Destroy(screenshot);
 		imgLength = (uint)imgBytes.Length;
 		
 		Debug.Log("take capture completed!");
@@ -132,7 +134,7 @@ public class IOSShare : MonoBehaviour {
 		Debug.Log("load from file!");
 		Debug.Log("StreamingIMG = "+ streamingImg);
 
-		var www = new WWW(imagePath);
+		using var www = new WWW(imagePath);
 		
 		yield return www;
 		

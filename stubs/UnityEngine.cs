@@ -15,11 +15,17 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		bool destroyed;
 
-		// Unity's objects test as false when missing, so "if (collider)" asks whether it exists.
+		// Unity's objects test as false when missing or destroyed, so "if (collider)" asks whether it exists.
 		public static implicit operator bool (Object o)
 		{
-			return !ReferenceEquals (o, null);
+			return !ReferenceEquals (o, null) && !o.destroyed;
+		}
+
+		public static void Destroy (Object obj)
+		{
+			obj.destroyed = true;
 		}
 	}
 
@@ -483,7 +489,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the file that its file:// url names, at once; a bare path is no url and fails, as on the device.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public byte[] bytes;
 		public string error;
@@ -495,6 +501,11 @@ namespace UnityEngine
 			} catch (Exception e) {
 				error = e.Message;
 			}
+		}
+
+		public void Dispose ()
+		{
+			bytes = null;
 		}
 	}
 
