@@ -6,7 +6,7 @@ public class GizmosCameraScript : MonoBehaviour
 	{
 		Gizmos.color = Color.cyan;
 		// Outline centred on the camera: 12.5 wide, 20 tall, flat.
-		Gizmos.DrawWireCube (transform.position, new Vector3 (25f / 2, 20, 0));
+		Gizmos.DrawWireCube (transform.position, new Vector3 (12.5f, 20, 0));
 
 	}
 }
