@@ -88,7 +88,7 @@ public class ShopControllerScript : MonoBehaviour {
         SwitchForeward(true);
         // Shows the unlock button and hides both select buttons until Update decides which of them
         // the current skin needs.
-        SwitchUnclock();
+        SwitchUnlock();
         // Both scores are read from protected prefs and shown as plain integers. A missing key
         // falls back to the library default.
         best.text = ObscuredPrefs.GetInt("best").ToString();
@@ -1576,7 +1576,7 @@ public class ShopControllerScript : MonoBehaviour {
     /// <summary>
     /// The reverse of SwitchSelect: hides both select buttons and shows unlock.
     /// </summary>
-    void SwitchUnclock()
+    void SwitchUnlock()
     {
         select.SetActive(false);
         selectBlocked.SetActive(false);
